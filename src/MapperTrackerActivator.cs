@@ -1,0 +1,54 @@
+using BepInEx.Configuration;
+using Gear;
+using UnityEngine;
+
+namespace Solrelix.MapperTracker
+{
+    public class MapperTrackerActivator : MonoBehaviour
+    {
+        private void Update()
+        {
+            if (!isValid || !isWield)
+                return;
+            if (Input.GetKeyDown(key))
+                enableXRay = !enableXRay;
+            xRays.gameObject.active = enableXRay;
+        }
+
+        private void Awake()
+        {
+            // The most recently created activator becomes the one the patches address.
+            Instance = this;
+            enemyScanner = gameObject.GetComponent<EnemyScanner>();
+            xRays = enemyScanner.GetComponentInChildren<XRays>(true);
+            isValid = xRays != null;
+            // Copied once, so later config changes don't reach an existing activator.
+            key = EntryPoint.Instance.key.Value;
+        }
+
+        public KeyCode key = KeyCode.X;
+
+        private EnemyScanner enemyScanner;
+
+        private bool enableXRay;
+
+        private XRays xRays;
+
+        public static MapperTrackerActivator Instance;
+
+        internal bool IsWield
+        {
+            set
+            {
+                isWield = value;
+                // Putting the tool away clears the toggle, so each wield starts with X-ray off.
+                if (!isWield)
+                    enableXRay = false;
+            }
+        }
+
+        private bool isWield;
+
+        private bool isValid;
+    }
+}
