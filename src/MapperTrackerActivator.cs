@@ -1,11 +1,14 @@
 using BepInEx.Configuration;
 using Gear;
+using System;
 using UnityEngine;
 
 namespace Solrelix.MapperTracker
 {
     public class MapperTrackerActivator : MonoBehaviour
     {
+        public MapperTrackerActivator(IntPtr pointer) : base(pointer) { }
+
         private void Update()
         {
             if (!isValid || !isWield)
