@@ -11,9 +11,9 @@ namespace Solrelix.MapperTracker
 
         private void Update()
         {
-            if (!isValid || !isWield)
+            if (!isValid)
                 return;
-            if (Input.GetKeyDown(key))
+            if (isWield && Input.GetKeyDown(key))
                 enableXRay = !enableXRay;
             xRays.gameObject.active = enableXRay;
         }

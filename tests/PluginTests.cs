@@ -72,7 +72,7 @@ public class PluginTests
         Assert.False(Frame(KeyCode.X));
         Assert.True(Frame(KeyCode.X));
         scanner.OnUnWield();
-        Assert.True(Frame(KeyCode.None));
+        Assert.False(Frame(KeyCode.None));
         scanner.OnWield();
         Assert.False(Frame(KeyCode.None));
     }
